@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public class InfoButton : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		// Every touch is checked, so any finger landing on the button triggers it, not only the
+		// first touch.
+		for (int z1 = 0; z1 < Input.touchCount; z1++) {
+			if (Input.GetTouch(z1).phase == TouchPhase.Began) {
+				Vector2 touchPos = new Vector2 (Input.GetTouch(z1).position.x, Input.GetTouch(z1).position.y);
+				// A zero-length 2D ray reports the collider under the touch point; the object
+				// needs a 2D collider to be hit.
+				RaycastHit2D hit = Physics2D.Raycast (Camera.main.ScreenToWorldPoint (new Vector3 (touchPos.x, touchPos.y)), Vector2.zero);
+				if (hit) {
+					if (hit.transform.gameObject.name == "InfoButton") {
+						Application.LoadLevel ("Info");
+					}
+				}
+			}
+		}
+	}
+}
