@@ -63,7 +63,9 @@ public class Fade : MonoBehaviour
     {
         bool tempBoolTrue = true;
         //fade out/in the alpha value using a direction, a speed and Time.deltatime to convert the operation to seconds
-        alpha += fadeDir * fadeSpeed * Time.deltaTime;
+        //OnGUI runs for several events a frame, so the alpha steps only on the repaint
+        if (Event.current.type == EventType.Repaint)
+            alpha += fadeDir * fadeSpeed * Time.deltaTime;
         //force (clamp) the number between 0 and 1 because GUI.color uses alpha values between 0 and 1
         alpha = Mathf.Clamp01(alpha);
         //set color of our GUI (in this case our texture). All color values remain the same & the alpha is set to the alpha variable

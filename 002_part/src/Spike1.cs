@@ -40,7 +40,7 @@ public class Spike1 : MonoBehaviour
                 // with neither the run ends.
                 if (!scriptPowerUps.BigPower && !scriptPowerUps.extralife)
                     Application.LoadLevel("End");
-                else if (scriptPowerUps.extralife == tempBoolTrue)
+                else if (!scriptPowerUps.BigPower && scriptPowerUps.extralife == tempBoolTrue)
                     scriptPowerUps.extralife = false;
             }
         Debug.Log(hit.gameObject.name);

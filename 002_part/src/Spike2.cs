@@ -324,7 +324,7 @@ public class Spike2 : MonoBehaviour
                 timecollide = Time.time;
                 if (!scriptPowerups.BigPower && !scriptPowerups.extralife)
                     Application.LoadLevel("End");
-                else if (scriptPowerups.extralife == tempBoolTrue)
+                else if (!scriptPowerups.BigPower && scriptPowerups.extralife == tempBoolTrue)
                     scriptPowerups.extralife = false;
             }
     }

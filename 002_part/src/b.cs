@@ -41,11 +41,11 @@ public class b : MonoBehaviour
     public virtual void Update()
     {
         bool tempBoolTrue = true;
-        // disabledbegin goes false after 0.5 seconds and input is read only while it is true, so
-        // touches count only during the first half second.
+        // disabledbegin goes false after 0.5 seconds and input is read only once it is false, so
+        // touches in the first half second are ignored.
         if (Time.time - timestart > 0.5)
             disabledbegin = false;
-        if (disabledbegin == tempBoolTrue)
+        if (disabledbegin != tempBoolTrue)
             if (Input.touchCount > 0)
             {
                 if (Input.GetTouch(0).phase == TouchPhase.Began)

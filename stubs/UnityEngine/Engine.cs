@@ -122,6 +122,20 @@ namespace UnityEngine
         }
     }
 
+    public enum EventType
+    {
+        Repaint
+    }
+
+    /// <summary>
+    /// The stand-in calls OnGUI once a frame, as the repaint.
+    /// </summary>
+    public class Event
+    {
+        public static Event current = new Event();
+        public EventType type = EventType.Repaint;
+    }
+
     public static class GUI
     {
         public static Color color = new Color(1, 1, 1, 1);
