@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 
 [Serializable]
-public class b : MonoBehaviour
+public class HoldJump : MonoBehaviour
 {
     public int sec;
 
