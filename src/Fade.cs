@@ -61,7 +61,6 @@ public class Fade : MonoBehaviour
 
     public virtual void OnGUI()
     {
-        bool tempBoolTrue = true;
         //fade out/in the alpha value using a direction, a speed and Time.deltatime to convert the operation to seconds
         //OnGUI runs for several events a frame, so the alpha steps only on the repaint
         if (Event.current.type == EventType.Repaint)
@@ -69,7 +68,6 @@ public class Fade : MonoBehaviour
         //force (clamp) the number between 0 and 1 because GUI.color uses alpha values between 0 and 1
         alpha = Mathf.Clamp01(alpha);
         //set color of our GUI (in this case our texture). All color values remain the same & the alpha is set to the alpha variable
-        bool tempBoolOut;
         // Only the alpha changes, so the overlay keeps whatever tint GUI.color already had.
         GUI.color = new Color(GUI.color.r, GUI.color.g, GUI.color.b, alpha);
         //make sure that all future GUI is drawn at the wanted drawDepth
@@ -82,7 +80,7 @@ public class Fade : MonoBehaviour
             // Each theme has its own sprite shape, so index 0 is the cave collider and index 1 the
             // forest one, and exactly one stays enabled; each spike needs at least two
             // PolygonCollider2D components or this throws.
-            if ((tempBoolOut = cave) == tempBoolTrue)
+            if (cave)
             {
                 Background = GameObject.Find("Cave Background 1");
                 var sr = (SpriteRenderer) Background.GetComponent(typeof(SpriteRenderer));
@@ -106,7 +104,7 @@ public class Fade : MonoBehaviour
                 FloorAnimation.SetBool("Forest", false);
                 fadeDir = (- 1);
             }
-            else if (!(tempBoolOut = cave))
+            else if (!cave)
             {
                 Background = GameObject.Find("Cave Background 1");
                 var sr = (SpriteRenderer) Background.GetComponent(typeof(SpriteRenderer));

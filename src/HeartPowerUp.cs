@@ -13,11 +13,10 @@ public class HeartPowerUp : MonoBehaviour
     // Update is called once per frame
     public virtual void Update()
     {
-        bool tempBoolTrue = true;
         // The "+1 Life" text stays up for 1.5 seconds after the pickup and is then cleared once.
         if (Time.time - timez > 1.5)
         {
-            if (usedit == tempBoolTrue)
+            if (usedit)
             {
                 var scriptfont = (TextMesh) GameObject.Find("HeartTxt").GetComponent(typeof(TextMesh));
                 scriptfont.text = "";

@@ -40,12 +40,11 @@ public class HoldJump : MonoBehaviour
     // Update is called once per frame
     public virtual void Update()
     {
-        bool tempBoolTrue = true;
         // disabledbegin goes false after 0.5 seconds and input is read only once it is false, so
         // touches in the first half second are ignored.
         if (Time.time - timestart > 0.5)
             disabledbegin = false;
-        if (disabledbegin != tempBoolTrue)
+        if (!disabledbegin)
             if (Input.touchCount > 0)
             {
                 if (Input.GetTouch(0).phase == TouchPhase.Began)
@@ -77,9 +76,8 @@ public class HoldJump : MonoBehaviour
     /// </summary>
     public virtual void Jump()
     {
-        bool tempBoolTrue = true;
         Debug.Log("Jumped");
-        if (grounded == tempBoolTrue)
+        if (grounded)
         {
             animator.SetBool("jumping", true);
             grounded = false;

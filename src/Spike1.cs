@@ -20,17 +20,15 @@ public class Spike1 : MonoBehaviour
     // Update is called once per frame
     public virtual void Update()
     {
-        bool tempBoolTrue = true;
         // One second after a hit the spike can count a collision again, so one pass through the
         // trigger costs at most one life.
         if (Time.time - timecollide > 1)
-            if (collideonce == tempBoolTrue)
+            if (collideonce)
                 collideonce = false;
     }
 
     public virtual void OnTriggerEnter2D(Collider2D hit)
     {
-        bool tempBoolTrue = true;
         if (hit.gameObject.name == "Player")
             if (!collideonce)
             {
@@ -40,7 +38,7 @@ public class Spike1 : MonoBehaviour
                 // with neither the run ends.
                 if (!scriptPowerUps.BigPower && !scriptPowerUps.extralife)
                     Application.LoadLevel("End");
-                else if (!scriptPowerUps.BigPower && scriptPowerUps.extralife == tempBoolTrue)
+                else if (!scriptPowerUps.BigPower && scriptPowerUps.extralife)
                     scriptPowerUps.extralife = false;
             }
         Debug.Log(hit.gameObject.name);

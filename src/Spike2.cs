@@ -70,10 +70,9 @@ public class Spike2 : MonoBehaviour
     // Update is called once per frame
     public virtual void Update()
     {
-        bool tempBoolTrue = true;
         timecount = Time.time - starttime;
         if (Time.time - timecollide > 1)
-            if (collideonce == tempBoolTrue)
+            if (collideonce)
                 collideonce = false;
         // Once a pair has been on screen longer than reloadTime it is counted as passed; already
         // stops it scoring twice before the respawn at 3.5 seconds.
@@ -94,7 +93,7 @@ public class Spike2 : MonoBehaviour
                     timecountfade = Time.time;
                     scriptor.fadeOut(cave);
                 }
-                else if (cave == tempBoolTrue)
+                else if (cave)
                 {
                     cave = false;
                     changeback = 0;
@@ -124,11 +123,7 @@ public class Spike2 : MonoBehaviour
 
     public virtual void RunThrough()
     {
-        bool tempBoolTrue = true;
-        if (!waitone)
-        {
-        }
-        else if (waitone == tempBoolTrue)
+        if (waitone)
             waitone = false;
         powerupchance();
         // Range with integers excludes the upper bound, so this picks 1 to 8, one value for each
@@ -136,7 +131,7 @@ public class Spike2 : MonoBehaviour
         int random = UnityEngine.Random.Range(1, 9);
         // With the big power-up the spikes are moved to y 40 and -40, far above and below the play
         // area, so no gap has to be jumped.
-        if (scriptPowerups.BigPower == tempBoolTrue)
+        if (scriptPowerups.BigPower)
         {
             starttime = Time.time;
             spike1.transform.position = new Vector3(12.27584f, 40, 8.066475f);
@@ -180,8 +175,7 @@ public class Spike2 : MonoBehaviour
     /// </summary>
     public virtual void random1()
     {
-        bool tempBoolTrue = true;
-        if (cave == tempBoolTrue)
+        if (cave)
         {
             starttime = Time.time;
             spike1.transform.position = new Vector3(12.27584f, 6.2f, 8.066475f);
@@ -197,8 +191,7 @@ public class Spike2 : MonoBehaviour
 
     public virtual void random2()
     {
-        bool tempBoolTrue = true;
-        if (cave == tempBoolTrue)
+        if (cave)
         {
             starttime = Time.time;
             spike1.transform.position = new Vector3(12.27584f, 6.6f, 5.066475f);
@@ -214,8 +207,7 @@ public class Spike2 : MonoBehaviour
 
     public virtual void random3()
     {
-        bool tempBoolTrue = true;
-        if (cave == tempBoolTrue)
+        if (cave)
         {
             starttime = Time.time;
             spike1.transform.position = new Vector3(12.27584f, 6.2f, 7.066475f);
@@ -231,8 +223,7 @@ public class Spike2 : MonoBehaviour
 
     public virtual void random4()
     {
-        bool tempBoolTrue = true;
-        if (cave == tempBoolTrue)
+        if (cave)
         {
             starttime = Time.time;
             spike1.transform.position = new Vector3(12.27584f, 6.9f, 7.066475f);
@@ -248,8 +239,7 @@ public class Spike2 : MonoBehaviour
 
     public virtual void random5()
     {
-        bool tempBoolTrue = true;
-        if (cave == tempBoolTrue)
+        if (cave)
         {
             starttime = Time.time;
             spike1.transform.position = new Vector3(12.27584f, 7.5f, 7.066475f);
@@ -265,8 +255,7 @@ public class Spike2 : MonoBehaviour
 
     public virtual void random6()
     {
-        bool tempBoolTrue = true;
-        if (cave == tempBoolTrue)
+        if (cave)
         {
             starttime = Time.time;
             spike1.transform.position = new Vector3(12.27584f, 5.7f, 7.066475f);
@@ -282,8 +271,7 @@ public class Spike2 : MonoBehaviour
 
     public virtual void random7()
     {
-        bool tempBoolTrue = true;
-        if (cave == tempBoolTrue)
+        if (cave)
         {
             starttime = Time.time;
             spike1.transform.position = new Vector3(12.27584f, 5.5f, 7.066475f);
@@ -299,8 +287,7 @@ public class Spike2 : MonoBehaviour
 
     public virtual void random8()
     {
-        bool tempBoolTrue = true;
-        if (cave == tempBoolTrue)
+        if (cave)
         {
             starttime = Time.time;
             spike1.transform.position = new Vector3(12.27584f, 7.5f, 7.066475f);
@@ -316,7 +303,6 @@ public class Spike2 : MonoBehaviour
 
     public virtual void OnTriggerEnter2D(Collider2D hit)
     {
-        bool tempBoolTrue = true;
         if (hit.gameObject.name == "Player")
             if (!collideonce)
             {
@@ -324,7 +310,7 @@ public class Spike2 : MonoBehaviour
                 timecollide = Time.time;
                 if (!scriptPowerups.BigPower && !scriptPowerups.extralife)
                     Application.LoadLevel("End");
-                else if (!scriptPowerups.BigPower && scriptPowerups.extralife == tempBoolTrue)
+                else if (!scriptPowerups.BigPower && scriptPowerups.extralife)
                     scriptPowerups.extralife = false;
             }
     }

@@ -34,10 +34,9 @@ public class SwipeJump : UnityEngine.MonoBehaviour
     }
     public virtual void  Update()
     {
-        bool isTrue = true;
         // The size boost lasts five seconds from timebig. BigPower is cleared first so the shrink
         // happens only once.
-        if (!((UnityEngine.Time.time - this.timebig) <= 5) && BigPower == isTrue)
+        if (!((UnityEngine.Time.time - this.timebig) <= 5) && BigPower)
         {
             BigPower = false;
             UnityEngine.Rigidbody2D playerBody = ((UnityEngine.Rigidbody2D) UnityEngine.GameObject.Find("Player").GetComponent(typeof(UnityEngine.Rigidbody2D)));
@@ -165,9 +164,8 @@ public class SwipeJump : UnityEngine.MonoBehaviour
     }
     public virtual void  Jump()
     {
-        bool isTrue = true;
         // Force is only applied while grounded, so taps in mid-air cannot add a second jump.
-        if (this.grounded == isTrue)
+        if (this.grounded)
         {
             this.animator.SetBool("jumping", true);
             this.rigidbody2D.AddForce(this.movement);
