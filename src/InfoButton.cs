@@ -11,9 +11,9 @@ public class InfoButton : MonoBehaviour {
 	void Update () {
 		// Every touch is checked, so any finger landing on the button triggers it, not only the
 		// first touch.
-		for (int z1 = 0; z1 < Input.touchCount; z1++) {
-			if (Input.GetTouch(z1).phase == TouchPhase.Began) {
-				Vector2 touchPos = new Vector2 (Input.GetTouch(z1).position.x, Input.GetTouch(z1).position.y);
+		for (int x = 0; x < Input.touchCount; x++) {
+			if (Input.GetTouch(x).phase == TouchPhase.Began) {
+				Vector2 touchPos = new Vector2 (Input.GetTouch(x).position.x, Input.GetTouch(x).position.y);
 				// A zero-length 2D ray reports the collider under the touch point; the object
 				// needs a 2D collider to be hit.
 				RaycastHit2D hit = Physics2D.Raycast (Camera.main.ScreenToWorldPoint (new Vector3 (touchPos.x, touchPos.y)), Vector2.zero);

@@ -18,14 +18,14 @@ public class PlayButton : MonoBehaviour
             }
     }
 
-    public virtual void checkTouch(object pos)
+    public virtual void checkTouch(Vector2 pos)
     {
         // The screen touch is turned into world space so Physics2D.OverlapPoint can find the
         // collider under it.
-        Vector3 wp = Camera.main.ScreenToWorldPoint((Vector3) (Vector2) pos);
+        Vector3 wp = Camera.main.ScreenToWorldPoint(pos);
         Vector2 touchPos = new Vector2(wp.x, wp.y);
         Collider2D hit = Physics2D.OverlapPoint(touchPos);
-        if ((bool) hit)
+        if (hit)
         {
             Debug.Log(hit.transform.gameObject.name);
             // Any collider under the touch starts the run level, not only this button.
