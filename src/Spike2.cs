@@ -346,8 +346,8 @@ public class Spike2 : MonoBehaviour
                 // The force here is whatever speedSpike holds at the time, so a pickup spawned
                 // during Speeded gets the doubled push.
                 rb.AddForce(speedSpike);
-                var spike = GameObject.Find("LightningPowerUp");
-                spike.transform.position = new Vector3(19.36227f, - 2, 1);
+                var lightning = GameObject.Find("LightningPowerUp");
+                lightning.transform.position = new Vector3(19.36227f, - 2, 1);
                 usedlightning = true;
             }
         if (random == 10)
@@ -356,8 +356,8 @@ public class Spike2 : MonoBehaviour
                 despawnpowerups();
                 var rb1 = (Rigidbody2D) GameObject.Find("HeartPowerUp").GetComponent(typeof(Rigidbody2D));
                 rb1.AddForce(speedSpike);
-                var spike1 = GameObject.Find("HeartPowerUp");
-                spike1.transform.position = new Vector3(19.36227f, - 2, 1);
+                var heart = GameObject.Find("HeartPowerUp");
+                heart.transform.position = new Vector3(19.36227f, - 2, 1);
                 usedheart = true;
             }
     }
@@ -371,10 +371,10 @@ public class Spike2 : MonoBehaviour
         waitone = true;
         var rblight = (Rigidbody2D) GameObject.Find("LightningPowerUp").GetComponent(typeof(Rigidbody2D));
         var rbheart = (Rigidbody2D) GameObject.Find("HeartPowerUp").GetComponent(typeof(Rigidbody2D));
-        var spikeLight = GameObject.Find("LightningPowerUp");
-        var spikeHeart = GameObject.Find("HeartPowerUp");
-        spikeHeart.transform.position = new Vector3(19.36227f, - 7, 1);
-        spikeLight.transform.position = new Vector3(19.36227f, - 7, 1);
+        var lightning = GameObject.Find("LightningPowerUp");
+        var heart = GameObject.Find("HeartPowerUp");
+        heart.transform.position = new Vector3(19.36227f, - 7, 1);
+        lightning.transform.position = new Vector3(19.36227f, - 7, 1);
         rblight.velocity = Vector3.zero;
         rbheart.velocity = Vector3.zero;
     }
